@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class Rotate_platform : MonoBehaviour 
+{
+	
+	// Use this for initialization
+	void Start () 
+	{
+	
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		// Spins about world up at 15 degrees per second, independent of frame rate.
+		transform.Rotate(Vector3.up * Time.deltaTime * 15 , Space.World);
+	}
+}
