@@ -35,7 +35,7 @@ public class level_complete : MonoBehaviour {
 						
 						Application.LoadLevel("level_selection");
 					}
-					if(hit.transform.name == "next_btn" && saves.current_lvl < 15){
+					if(hit.transform.name == "next_btn" && saves.current_lvl < 20){
 
 						Time.timeScale = 1f;
 						saves.level_comp = false;
@@ -53,7 +53,7 @@ public class level_complete : MonoBehaviour {
 		}
 
 		if(saves.level_comp) {
-			if(saves.current_lvl == 15){
+			if(saves.current_lvl == 20){
 				UI_target = GameObject.Find("more_s");
 				yourSprite = UI_target.GetComponent<UISprite>();
 				yourSprite.spriteName = "more_btn";
