@@ -200,8 +200,9 @@ public class Jobs
 		start_at(20);
 		play("click play_btn", "click btn20", "finish");
 		Assert.Equal("NONE game_complete", sprites("next_s", "level_comp"));
-		play("click next_btn");
+		play("click next_btn", "click more_btn");
 		Assert.Equal("level20", Application.loadedLevelName);
+		Assert.Contains("OpenURL market://", output.ToString());
 		play("click select_btn");
 		Assert.Equal("level_selection", Application.loadedLevelName);
 	}
