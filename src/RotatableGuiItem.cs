@@ -75,7 +75,7 @@ public class RotatableGuiItem : MonoBehaviour
 					}
 				}
 			}
-			else if (touch.phase == TouchPhase.Ended && wheel.HitTest (touch.position))
+			else if (touch.phase == TouchPhase.Ended && rotating)
 			{
 				rotating = false;
 				angle = 0;

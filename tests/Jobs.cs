@@ -172,6 +172,9 @@ public class Jobs
 		play("touch ended 275 155");
 		Assert.Equal(0, GUI.drawn[0].turn, 0.1);
 		Assert.Equal(0, wheel.rotateAngle);
+		play("touch began 300 215", "touch moved 275 155", "touch ended 700 600");
+		Assert.Equal(0, GUI.drawn[0].turn, 0.1);
+		Assert.Equal(0, wheel.rotateAngle);
 	}
 
 	[Fact]
