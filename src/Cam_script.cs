@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class Cam_script : MonoBehaviour {
 
-	public Transform pos1
-;	public Transform pos2;
+	public Transform pos1;
+	public Transform pos2;
 	public Transform pos3;
 	public Transform pos4;
 	public Transform pos5;
