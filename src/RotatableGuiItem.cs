@@ -50,8 +50,7 @@ public class RotatableGuiItem : MonoBehaviour
 		
 		foreach (Touch touch in Input.touches)
 		{
-			float steertouch1 = Input.touchCount;
-			steertouch = steertouch1;
+			steertouch = Input.touchCount;
 			Vector2 touchPos = new Vector2(touch.position.x, touch.position.y);
 			touchPos.y = Screen.height - touchPos.y;
 			
